@@ -1,0 +1,44 @@
+using System;
+using YazarlarSairler.Services;
+using Xamarin.Forms;
+using Plugin.Connectivity;
+using YazarlarSairler.Models;
+using YazarlarSairler.Cons;
+
+namespace YazarlarSairler.ViewModels
+{
+    public partial class EserDetayViewModel
+    {
+        async void EserDetayGetir()
+        {
+            // When offline, nothing is fetched. IsBusy stays false and gorunme stays null.
+            if (CrossConnectivity.Current.IsConnected)
+            {
+                IsBusy = true;
+
+                var result = await SairlerApiService.DataGetir(wsAdres.EserGetir(Views.EserDetayPage.eser_id), wsAdres.token);
+                EserDetayrootObject liste = SairlerApiService.JsonConvert<EserDetayrootObject>(result);
+
+                // Only the first returned entry is shown.
+                eser = liste.EserDetay[0];
+                // These assignments change properties of the model itself. EserDetayModel raises
+                // no change notification, so only values already in place when bindings read them
+                // are shown.
+                eser.ozet_kisa = Cleaner.HTMLCleaner.ForAllHTML( eser.ozet_kisa);
+                eser.ozet_uzun = Cleaner.HTMLCleaner.ForAllHTML(eser.ozet_uzun);
+                eser.ozet = Cleaner.HTMLCleaner.ForAllHTML(eser.ozet);
+
+                // The content is hidden only when the flag is exactly "0".
+                if (eser.ozet_kisa == "0")
+                {
+                    gorunme = "false";
+                }
+                else
+                {
+                    gorunme = "true";
+                }
+                IsBusy = false;
+            }
+        }
+    }
+}
