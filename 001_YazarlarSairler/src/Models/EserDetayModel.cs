@@ -13,6 +13,10 @@ namespace YazarlarSairler.Models
         public string ozet_kisa { get; set; }
         public string ozet_uzun { get; set; }
         /// <summary>
+        /// The description's paragraphs, one list item each.
+        /// </summary>
+        public List<string> aciklama { get; set; }
+        /// <summary>
         /// Returns "false" only when ozet_kisa is exactly "1"; any other value, null included,
         /// gives "true". The result is a string, not a bool.
         /// </summary>

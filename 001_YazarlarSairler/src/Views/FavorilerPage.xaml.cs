@@ -39,25 +39,30 @@ namespace YazarlarSairler.Views
             if (e.AddedItems.Count > 0)
             {
                 yenilenmeli = true;
-                var item = (AramaSonucModel)e.AddedItems[0];
-
-                if (item.tur.Equals("0"))
-                {
-                    KisiDetayPage.kisi_id = item.id;
-                    Navigation.PushAsync(new KisiDetayPage());
-                }
-                else
-                {
-                    EserDetayPage.eser_id = item.id;
-                    Navigation.PushAsync(new EserDetayPage());
-                }
-
+                SonucuAc(Navigation, (AramaSonucModel)e.AddedItems[0]);
 
                 // Clearing the selection lets the same entry be tapped again later; this also
                 // raises SelectionChanged with no added items, which the count check ignores.
                 LstSonuclar.SelectedItems.Clear();
             }
 
+        }
+        /// <summary>
+        /// Opens a person's page for tur "0", else a work's page; SonuclarPage opens its results
+        /// the same way.
+        /// </summary>
+        internal static void SonucuAc(INavigation navigation, AramaSonucModel item)
+        {
+            if (item.tur.Equals("0"))
+            {
+                KisiDetayPage.kisi_id = item.id;
+                navigation.PushAsync(new KisiDetayPage());
+            }
+            else
+            {
+                EserDetayPage.eser_id = item.id;
+                navigation.PushAsync(new EserDetayPage());
+            }
         }
         protected override void OnAppearing()
         {

@@ -12,6 +12,16 @@ namespace YazarlarSairler.Views
         public HomePage()
         {
             InitializeComponent();
+            ToolbarItems.Add(new ToolbarItem("Favori Kişilerim", null, () => FavorileriAc("0"), ToolbarItemOrder.Secondary));
+            ToolbarItems.Add(new ToolbarItem("Favori Eserlerim", null, () => FavorileriAc("1"), ToolbarItemOrder.Secondary));
+            ToolbarItems.Add(new ToolbarItem("Geri Bildirim", null, () => Navigation.PushAsync(new GeriBildirimPage()), ToolbarItemOrder.Secondary));
+        }
+
+        void FavorileriAc(string tur)
+        {
+            // FavorilerPage reads its static tur when it is constructed.
+            FavorilerPage.tur = tur;
+            Navigation.PushAsync(new FavorilerPage());
         }
         public static string kelime = "";
         async void btnGonder_Clicked(object sender, System.EventArgs e)
