@@ -22,11 +22,11 @@ namespace YazarlarSairler.ViewModels
                 // Only the first returned entry is shown.
                 eser = liste.EserDetay[0];
                 // These assignments change properties of the model itself. EserDetayModel raises
-                // no change notification, so only values already in place when bindings read them
-                // are shown.
-                eser.ozet_kisa = Cleaner.HTMLCleaner.ForAllHTML( eser.ozet_kisa);
+                // no change notification, so eser is announced again once they are cleaned.
+                eser.kisa_ozet = Cleaner.HTMLCleaner.ForAllHTML( eser.kisa_ozet);
                 eser.ozet_uzun = Cleaner.HTMLCleaner.ForAllHTML(eser.ozet_uzun);
                 eser.ozet = Cleaner.HTMLCleaner.ForAllHTML(eser.ozet);
+                OnPropertyChanged("eser");
 
                 // The content is hidden only when the flag is exactly "0".
                 if (eser.ozet_kisa == "0")
