@@ -55,6 +55,22 @@ namespace Android
             }
         }
 
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            if (Thread.CurrentThread == Is)
+            {
+                d(state);
+                return;
+            }
+            using var yapildi = new ManualResetEventSlim();
+            Post(_ =>
+            {
+                try { d(state); }
+                finally { yapildi.Set(); }
+            }, null);
+            yapildi.Wait();
+        }
+
         public override SynchronizationContext CreateCopy() => this;
 
         public void Durdur()
@@ -71,7 +87,7 @@ namespace Android
             SetSynchronizationContext(this);
             while (true)
             {
-                (SendOrPostCallback is_, object durum) sira;
+                (SendOrPostCallback gorev, object durum) sira;
                 lock (kilit)
                 {
                     while (kuyruk.Count == 0 && !bitti)
@@ -83,7 +99,7 @@ namespace Android
                 }
                 try
                 {
-                    sira.is_(sira.durum);
+                    sira.gorev(sira.durum);
                     IsSonrasi?.Invoke();
                 }
                 catch (Exception e)
@@ -137,7 +153,7 @@ namespace Android
             this.uygulama = uygulama;
             this.cikti = cikti;
             ana.IsSonrasi = SayfayiDenetle;
-            ana.Hata = e => Yaz("!! uygulama hatası: " + e);
+            ana.Hata = e => Yaz($"!! uygulama hatası: {e.GetType().Name}: {e.Message}");
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (sayfa, uyari) =>
             {
                 Yaz($"! {uyari.Title}: {uyari.Message} [{uyari.Cancel}]");
@@ -171,14 +187,15 @@ namespace Android
             });
         }
 
-        string Calistir(Action is_)
+        string Calistir(Action gorev)
         {
             lock (yazilan)
                 yazilan.Clear();
-            ana.Post(_ => is_(), null);
-            if (!ana.Dinlen(Sinir))
+            ana.Post(_ => gorev(), null);
+            if (ana.Dinlen(Sinir))
+                ana.Send(_ => EkraniYaz(), null);
+            else
                 Yaz("!! uygulama yanıt vermiyor");
-            ana.Send(_ => EkraniYaz(), null);
             lock (yazilan)
                 return yazilan.ToString();
         }
