@@ -243,11 +243,11 @@ namespace Android
             if (sayfa == null)
                 return;
             var satirlar = new List<string> { $"== {sayfa.Title} ==" };
-            foreach (var sira in new[] { ToolbarItemOrder.Secondary, ToolbarItemOrder.Default })
+            foreach (var (ad, ikincil) in new[] { ("menü: ", true), ("araç: ", false) })
             {
-                var ogeler = AracCubugu(sayfa).Where(o => (o.Order == ToolbarItemOrder.Secondary) == (sira == ToolbarItemOrder.Secondary)).Select(o => o.Text).ToList();
+                var ogeler = AracCubugu(sayfa).Where(o => (o.Order == ToolbarItemOrder.Secondary) == ikincil).Select(o => o.Text).ToList();
                 if (ogeler.Count > 0)
-                    satirlar.Add((sira == ToolbarItemOrder.Secondary ? "menü: " : "araç: ") + string.Join(" | ", ogeler));
+                    satirlar.Add(ad + string.Join(" | ", ogeler));
             }
             Ciz(sayfa, "", satirlar);
             var ekran = string.Join("\n", satirlar);
