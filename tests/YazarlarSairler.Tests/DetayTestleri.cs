@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 namespace YazarlarSairler.Tests
@@ -40,6 +41,27 @@ namespace YazarlarSairler.Tests
             Komutlar("geri", "geri", "geri", "yaz arancak_kelime madonna", "dokun Ara", "dokun Kürk Mantolu Madonna");
             Assert.Contains("> 1943'te yayımlanmış bir romandır.\nRaif Efendi'nin Berlin'de tanıştığı Maria Puder'e duyduğu sevgiyi anlatır.\n" + Reklam, Cihaz.Ekran);
             Assert.DoesNotContain("Oku ->", Cihaz.Ekran);
+        }
+
+        [Fact]
+        public void Api_cevap_vermezse_sayfalar_bos_kalir_cokmez()
+        {
+            Cihaz.Baslat();
+            Komutlar("yaz arancak_kelime namık", "dokun Ara", "dokun Namık Kemal");
+            Environment.SetEnvironmentVariable("YAZARLAR_API", Api.Adres + "yok/");
+            try
+            {
+                foreach (var komutlar in new[] { new[] { "dokun İntibah" }, new[] { "geri", "geri", "dokun Namık Kemal" }, new[] { "geri", "geri", "dokun Ara" } })
+                {
+                    var cikti = Komutlar(komutlar);
+                    Assert.DoesNotContain("uygulama hatası", cikti);
+                    Assert.DoesNotContain("(yükleniyor...)", Cihaz.Ekran);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("YAZARLAR_API", Api.Adres);
+            }
         }
     }
 }

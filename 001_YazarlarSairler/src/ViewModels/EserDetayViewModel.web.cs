@@ -16,11 +16,20 @@ namespace YazarlarSairler.ViewModels
             {
                 IsBusy = true;
 
-                var result = await SairlerApiService.DataGetir(wsAdres.EserGetir(Views.EserDetayPage.eser_id), wsAdres.token);
-                EserDetayrootObject liste = SairlerApiService.JsonConvert<EserDetayrootObject>(result);
+                try
+                {
+                    var result = await SairlerApiService.DataGetir(wsAdres.EserGetir(Views.EserDetayPage.eser_id), wsAdres.token);
+                    EserDetayrootObject liste = SairlerApiService.JsonConvert<EserDetayrootObject>(result);
 
-                // Only the first returned entry is shown.
-                eser = liste.EserDetay[0];
+                    // Only the first returned entry is shown.
+                    eser = liste.EserDetay[0];
+                }
+                catch (Exception)
+                {
+                    // A failed request, a malformed reply or an empty list leaves the page empty.
+                    IsBusy = false;
+                    return;
+                }
                 // These assignments change properties of the model itself. EserDetayModel raises
                 // no change notification, so eser is announced again once they are cleaned.
                 eser.kisa_ozet = Cleaner.HTMLCleaner.ForAllHTML( eser.kisa_ozet);

@@ -1,3 +1,4 @@
+using System;
 using Plugin.Connectivity;
 using YazarlarSairler.Cons;
 using YazarlarSairler.Models;
@@ -41,8 +42,18 @@ namespace YazarlarSairler.ViewModels
             if (CrossConnectivity.Current.IsConnected)
             {
                 IsBusy = true;
-                var result = await SairlerApiService.DataGetir(wsAdres.KisiGetir(Views.KisiDetayPage.kisi_id), wsAdres.token);
-                KisiItemModel secilen = SairlerApiService.JsonConvert<KisiDetayrootObject>(result).KisiDetay[0];
+                KisiItemModel secilen;
+                try
+                {
+                    var result = await SairlerApiService.DataGetir(wsAdres.KisiGetir(Views.KisiDetayPage.kisi_id), wsAdres.token);
+                    secilen = SairlerApiService.JsonConvert<KisiDetayrootObject>(result).KisiDetay[0];
+                }
+                catch (Exception)
+                {
+                    // As in EserDetayViewModel, a failed or empty reply leaves the page empty.
+                    IsBusy = false;
+                    return;
+                }
 
                 // Cleaned before kisi is set, since the model raises no change notification.
                 secilen.biyografi = Cleaner.HTMLCleaner.ForAllHTML(secilen.biyografi);

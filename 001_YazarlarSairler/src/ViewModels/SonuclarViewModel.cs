@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Plugin.Connectivity;
 using YazarlarSairler.ApiModels;
@@ -50,8 +51,17 @@ namespace YazarlarSairler.ViewModels
             if (CrossConnectivity.Current.IsConnected)
             {
                 IsBusy = true;
-                var result = await SairlerApiService.DataGetir(adres, wsAdres.token);
-                sonuclar = SairlerApiService.JsonConvert<AramaSonucrootObject>(result).Sonuclar;
+                try
+                {
+                    var result = await SairlerApiService.DataGetir(adres, wsAdres.token);
+                    sonuclar = SairlerApiService.JsonConvert<AramaSonucrootObject>(result).Sonuclar;
+                }
+                catch (Exception)
+                {
+                    // As in EserDetayViewModel, a failed or malformed reply leaves the list empty.
+                    IsBusy = false;
+                    return;
+                }
                 sonuc_bos = sonuclar.Count == 0;
                 IsBusy = false;
             }
