@@ -46,12 +46,12 @@ namespace YazarlarSairler.Views
         /// </summary>
         void EserKaydiniTekrarOlustur( )
         {
-            string ss = "";
+            string tum_eserler = "";
             for (int i = 0; i < App.f_eserler.Count; i++)
             {
-                ss = ss + App.f_eserler[i] +"|";
+                tum_eserler = tum_eserler + App.f_eserler[i] +"|";
             }
-            Settings.FavoriEserler = ss;
+            Settings.FavoriEserler = tum_eserler;
         }
         async void FavoriEserEkle()
         {
@@ -64,8 +64,8 @@ namespace YazarlarSairler.Views
         }
         private async void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            EserDetayModel f = (EserDetayModel)((TappedEventArgs)e).Parameter;
-            await Navigation.PushPopupAsync(new KisiBiyografiPopupPage(f.adi, f.ozet));
+            EserDetayModel secilen_eser = (EserDetayModel)((TappedEventArgs)e).Parameter;
+            await Navigation.PushPopupAsync(new KisiBiyografiPopupPage(secilen_eser.adi, secilen_eser.ozet));
         }
 
         private void TapGestureRecognizer_Tapped_1(object sender, EventArgs e)
