@@ -72,8 +72,8 @@ namespace YazarlarSairler.Views
         {
             // KisiDetayPage reads this static id, so it must be set before the page is
             // constructed.
-            YazarlarSairler.Views.KisiDetayPage.kisi_id = ((EserDetayModel)((TappedEventArgs)e).Parameter).yazar_id;
-            Navigation.PushAsync(new YazarlarSairler.Views.KisiDetayPage());
+            KisiDetayPage.kisi_id = ((EserDetayModel)((TappedEventArgs)e).Parameter).yazar_id;
+            Navigation.PushAsync(new KisiDetayPage());
         }
     }
 }
